@@ -1,0 +1,42 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>The rules the jobs rest on, where a fault would hide.</summary>
+public class RuleTests : GameTest
+{
+    [Fact]
+    public void FinishingLevelNUnlocksExactlyLevelNPlusOneInLevelSelect()
+    {
+        for (int level = 0; level < 9; level++)
+        {
+            PlayerPrefs.DeleteAll();
+            PlayLevel(level).LevelComplete();
+            Open("levelSelect");
+            GameObject[] buttons = Find<LevelLockManager>().buttons;
+            for (int i = 1; i < 10; i++) Assert.Equal(i == level + 1, buttons[i].GetComponent<Button>().interactable);
+        }
+    }
+
+    [Fact]
+    public void StarsFollowTheTimeLeft()
+    {
+        PlayLevel(0);
+        var time = Find<TimeManager>();
+        foreach (var (left, stars) in new[] { (60.5f, 3), (60f, 2), (20.5f, 2), (20f, 1) })
+        {
+            TimeManager.maxTime = left;
+            Assert.Equal(stars, time.givingStars());
+        }
+    }
+
+    [Fact]
+    public void TimerShowsHoursMinutesAndTruncatedSeconds()
+    {
+        GameManager game = PlayLevel(0);
+        game.readForGame();
+        TimeManager.maxTime = 3675.92f;
+        Engine.Frame();
+        Assert.Equal("01:01:15", game.mTimeManager.timeText.text);
+    }
+}
