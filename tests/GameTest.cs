@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine's state is static, so the tests run one at a time.
@@ -25,6 +27,7 @@ public abstract class GameTest
     protected static T Find<T>() where T : Component { return UnityEngine.Object.FindObjectOfType<T>(); }
     protected static T[] FindAll<T>() where T : Component { return UnityEngine.Object.FindObjectsOfType<T>(); }
     protected static Transform Truck() { return Find<RCC_CarControllerV3>().transform; }
+    protected static bool[] Unlocked(LevelLockManager select) { return select.buttons.Select(b => b.GetComponent<Button>().interactable).ToArray(); }
 
     protected static void Open(string scene)
     {

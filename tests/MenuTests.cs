@@ -9,8 +9,6 @@ public class MenuTests : GameTest
 {
     static string Shown(vehicleLockManager shop) { return shop.cars.Single(car => car.CarObject.activeSelf).Name; }
 
-    static bool[] Unlocked(LevelLockManager select) { return select.buttons.Select(b => b.GetComponent<Button>().interactable).ToArray(); }
-
     [Fact]
     public void SplashOpensTheStartMenuAfterFiveSecondsAndKeepsTheAdManager()
     {

@@ -1,5 +1,5 @@
+using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 /// <summary>The rules the jobs rest on, where a fault would hide.</summary>
@@ -13,8 +13,7 @@ public class RuleTests : GameTest
             PlayerPrefs.DeleteAll();
             PlayLevel(level).LevelComplete();
             Open("levelSelect");
-            GameObject[] buttons = Find<LevelLockManager>().buttons;
-            for (int i = 1; i < 10; i++) Assert.Equal(i == level + 1, buttons[i].GetComponent<Button>().interactable);
+            Assert.Equal(Enumerable.Range(0, 10).Select(i => i == 0 || i == level + 1), Unlocked(Find<LevelLockManager>()));
         }
     }
 
