@@ -69,9 +69,14 @@ namespace UnityEngine
             foreach (MonoBehaviour b in Behaviours().Where(b => b.started)) if (Live(b)) Call(b, "Update");
             foreach (Routine r in routines.ToArray())
             {
-                if (r.owner.destroyed) routines.Remove(r);
+                if (!routines.Contains(r)) continue;
+                if (r.owner.destroyed)
+                {
+                    routines.Remove(r);
+                    continue;
+                }
                 bool due = r.operation != null ? r.operation.isDone : r.at.HasValue ? Time.time >= r.at : frame > r.afterFrame;
-                if (!routines.Contains(r) || !due) continue;
+                if (!due) continue;
                 if (r.steps != null) Step(r);
                 else { routines.Remove(r); Call(r.owner, r.method); }
             }
