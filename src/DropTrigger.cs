@@ -12,7 +12,7 @@ public class DropTrigger : MonoBehaviour
             GetComponent<MeshRenderer>().enabled = false;
             blackout.SetActive(true);
 
-            other.gameObject.GetComponent<RCC_CarControllerV3>().canControl = true;
+            other.gameObject.GetComponent<RCC_CarControllerV3>().canControl = false;
             // Freezing every position axis and rotation holds the vehicle where it entered.
             other.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY
                 | RigidbodyConstraints.FreezePositionX

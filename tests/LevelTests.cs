@@ -187,6 +187,7 @@ public class LevelTests : GameTest
         Assert.True(drop.dropAnim.activeSelf);
         Assert.Equal(truck.position, drop.dropAnim.transform.position);
         Assert.Equal(RigidbodyConstraints.FreezeAll, truck.GetComponent<Rigidbody>().constraints);
+        Assert.False(truck.GetComponent<RCC_CarControllerV3>().canControl);
         Assert.False(anim.RCCCam.activeSelf || anim.map.activeSelf);
         Engine.Run(4.9f);
         Assert.False(game.levelCompleteMenu.activeSelf);
