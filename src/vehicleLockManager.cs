@@ -126,8 +126,7 @@ public class vehicleLockManager : MonoBehaviour
 		// Wraps around. With 4 cars, left from index 0 goes to 3, and right from 3 goes to 0.
 		if (index <= 0)
 		{
-			index = cars.Length;
-			index--;
+			index = cars.Length - 1;
 		}
 		else
 		{
@@ -140,8 +139,7 @@ public class vehicleLockManager : MonoBehaviour
 	{
 		if (index >= cars.Length - 1)
 		{
-			index = -1;
-			index++;
+			index = 0;
 		}
 		else
 		{
