@@ -18,7 +18,6 @@ public class TimeManager : MonoBehaviour
     /// </summary>
     public static float maxTime = 120f;
 
-    private string str;
     private float levelTime;
 
     void Awake()
@@ -48,7 +47,7 @@ public class TimeManager : MonoBehaviour
         if (!isTimerPaused)
         {
             maxTime -= Time.deltaTime;
-            timeText.text = timeFormater((maxTime));
+            timeText.text = timeFormater(maxTime);
             // timesUpNow sets the pause flag, so this branch runs once per level.
             if (maxTime <= 0)
             {
@@ -82,7 +81,6 @@ public class TimeManager : MonoBehaviour
     {
         TimeSpan timer = TimeSpan.FromSeconds(time);
         // Seconds are truncated. For example, 75.9 s shows as "00:01:15".
-        str = string.Format("{0:D2}:{1:D2}:{2:D2}", timer.Hours, timer.Minutes, timer.Seconds);
-        return str;
+        return string.Format("{0:D2}:{1:D2}:{2:D2}", timer.Hours, timer.Minutes, timer.Seconds);
     }
 }
