@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9 to 18: a level from its start to its end.</summary>
+/// <summary>A level from its start to its end.</summary>
 public class LevelTests : GameTest
 {
     static bool Frozen() { return Time.timeScale < 0.001f && TimeManager.isTimerPaused; }

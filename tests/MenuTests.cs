@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 8: splash, start menu, shop, level select and loading.</summary>
+/// <summary>Splash, start menu, shop, level select and loading.</summary>
 public class MenuTests : GameTest
 {
     static string Shown(vehicleLockManager shop) { return shop.cars.Single(car => car.CarObject.activeSelf).Name; }

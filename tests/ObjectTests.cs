@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 19 to 22: traffic, screen effects, ads and frozen bodies, placed in the first scene.</summary>
+/// <summary>Traffic, screen effects, ads and frozen bodies, placed in the first scene.</summary>
 public class ObjectTests : GameTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules the jobs rest on, where a fault would hide.</summary>
+/// <summary>The rules the levels and menus rest on, where a fault would hide.</summary>
 public class RuleTests : GameTest
 {
     [Fact]
